@@ -43,6 +43,7 @@ namespace BradeVex
             this.SetupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.оПрограммеToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.формированиеXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.формированиеАктовToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -117,7 +118,8 @@ namespace BradeVex
             // 
             this.отчетыToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.перейтиКОтчетамToolStripMenuItem,
-            this.формированиеXMLToolStripMenuItem});
+            this.формированиеXMLToolStripMenuItem,
+            this.формированиеАктовToolStripMenuItem});
             this.отчетыToolStripMenuItem.Name = "отчетыToolStripMenuItem";
             this.отчетыToolStripMenuItem.Size = new System.Drawing.Size(60, 20);
             this.отчетыToolStripMenuItem.Text = "Отчеты";
@@ -159,6 +161,13 @@ namespace BradeVex
             this.формированиеXMLToolStripMenuItem.Text = "Формирование XML";
             this.формированиеXMLToolStripMenuItem.Click += new System.EventHandler(this.формированиеXMLToolStripMenuItem_Click);
             // 
+            // формированиеАктовToolStripMenuItem
+            // 
+            this.формированиеАктовToolStripMenuItem.Name = "формированиеАктовToolStripMenuItem";
+            this.формированиеАктовToolStripMenuItem.Size = new System.Drawing.Size(234, 22);
+            this.формированиеАктовToolStripMenuItem.Text = "Формирование актов";
+            this.формированиеАктовToolStripMenuItem.Click += new System.EventHandler(this.формированиеАктовToolStripMenuItem_Click);
+            // 
             // BradeVexForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -192,5 +201,6 @@ namespace BradeVex
         private System.Windows.Forms.ToolStripMenuItem отчетыToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem перейтиКОтчетамToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem формированиеXMLToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem формированиеАктовToolStripMenuItem;
     }
 }

@@ -1,0 +1,7 @@
+namespace BradeVex
+{
+    public class Ixlatro_ini
+    {
+        public string ConnectStr { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace BradeVex
+{
+    partial class XtraFormLoadData
+    {
+        private void InitializeComponent()
+        {
+            Text = "Загрузка проводок";
+        }
+    }
+}
