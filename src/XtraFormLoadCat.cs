@@ -10,10 +10,7 @@ namespace BradeVex
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
 
-    /// <summary>
-    /// Loads the mapping table sootv from a UTF-8 file of lines "schet;statya". XtraFormLoadData derives from it
-    /// with its own table, insert and parse of a line.
-    /// </summary>
+    /// <summary>Loads sootv from a UTF-8 file of lines "schet;statya"; XtraFormLoadData changes table, insert and Parse.</summary>
     public partial class XtraFormLoadCat : XtraForm
     {
         protected string table = "sootv";
@@ -24,7 +21,7 @@ namespace BradeVex
             InitializeComponent();
         }
 
-        /// <summary>The insert's parameter values from the fields of one line, or null when the line does not parse.</summary>
+        /// <summary>The insert's values from one line's fields, or null when the line does not parse.</summary>
         protected virtual object[] Parse(string[] fields)
         {
             return fields.Length == 2 && fields[0] != "" && fields[1] != "" ? fields : null;

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress WinForms, which no registry here serves: only the members that BradeVex calls,
-// each doing its work with plain Windows Forms.
+// Stand-in for DevExpress WinForms, which no registry here serves: only the members that BradeVex calls, each
+// doing its work with plain Windows Forms.
 namespace DevExpress.XtraEditors
 {
     using System.Windows.Forms;
@@ -35,16 +35,14 @@ namespace DevExpress.XtraSplashScreen
 
         public static void ShowForm(Form parentForm, Type waitFormType, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened)
         {
-            if (Default != null)
+            if (Default == null)
             {
-                if (throwExceptionIfAlreadyOpened) throw new InvalidOperationException("The wait form is already open.");
-                return;
+                Default = new SplashScreenManager { form = (WaitForm)Activator.CreateInstance(waitFormType) };
+                Default.form.StartPosition = FormStartPosition.CenterParent;
+                Default.form.Show(parentForm);
+                Default.form.Refresh();
             }
-            var form = (WaitForm)Activator.CreateInstance(waitFormType);
-            form.StartPosition = FormStartPosition.CenterParent;
-            form.Show(parentForm);
-            form.Refresh();
-            Default = new SplashScreenManager { form = form };
+            else if (throwExceptionIfAlreadyOpened) throw new InvalidOperationException("The wait form is already open.");
         }
 
         public void SetWaitFormDescription(string text)
@@ -55,12 +53,8 @@ namespace DevExpress.XtraSplashScreen
 
         public static void CloseForm(bool throwExceptionIfAlreadyClosed)
         {
-            if (Default == null)
-            {
-                if (throwExceptionIfAlreadyClosed) throw new InvalidOperationException("The wait form is not open.");
-                return;
-            }
-            Default.form.Close();
+            if (Default != null) Default.form.Close();
+            else if (throwExceptionIfAlreadyClosed) throw new InvalidOperationException("The wait form is not open.");
             Default = null;
         }
     }
