@@ -36,14 +36,15 @@ void Serve(TcpClient client)
                 stream.ReadExactly(body);
                 m.Write(body);
             } while ((h[1] & 1) == 0);
+            byte[] msg = m.ToArray();
             var o = new BinaryWriter(new MemoryStream());
             try
             {
                 if (h[0] == 0x12) // PRELOGIN: version 16.0, encryption not supported
                     o.Write(new byte[] { 0, 0, 11, 0, 6, 1, 0, 17, 0, 1, 0xFF, 16, 0, 0, 0, 0, 0, 2 });
                 else if (h[0] == 0x10) Login(o, db);
-                else if (h[0] == 0x01) Exec(o, db, Encoding.Unicode.GetString(m.ToArray()[BitConverter.ToInt32(m.ToArray())..]), new());
-                else if (h[0] == 0x03) Rpc(o, db, m.ToArray());
+                else if (h[0] == 0x01) Exec(o, db, Encoding.Unicode.GetString(msg[BitConverter.ToInt32(msg)..]), new());
+                else if (h[0] == 0x03) Rpc(o, db, msg);
                 else Done(o, 0x20, 0, 0); // attention
             }
             catch (Exception e) when (e is not IOException)
