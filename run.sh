@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts PostgreSQL (role and database p543 made once, db/P543.sql loaded), the SQL Server stand-in on the port that
-# src/App.config names and, without a DISPLAY, Xvfb on :99. Then "./run.sh test" builds and runs the tests and
-# "./run.sh" builds and starts the program.
+# src/App.config names. Then "./run.sh test" builds and runs the tests and "./run.sh" builds and starts the program,
+# each in a new Xvfb (the first free display from :99) where the tests run or no DISPLAY is set.
 set -e
 cd "$(dirname "$0")"
 pg_ctlcluster 15 main start 2>/dev/null || true
@@ -15,14 +15,11 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
   nohup dotnet stubs/SqlServer/bin/run/SqlServer.dll $port "Host=127.0.0.1;Username=p543;Password=p543;Database=p543" >/tmp/sqlserver.log 2>&1 &
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 fi
-if [ -z "$DISPLAY" ]; then
-  export DISPLAY=:99
-  pgrep -x Xvfb >/dev/null || { Xvfb :99 -screen 0 1024x768x24 >/dev/null 2>&1 & sleep 1; }
-fi
+x=(); [ "$1" = test ] || [ -z "$DISPLAY" ] && x=(xvfb-run -a -n 99 -s "-screen 0 1024x768x24")
 if [ "$1" = test ]; then
   dotnet build tests -v q -nologo
-  mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe tests/bin/Debug/net48/Tests.dll
+  "${x[@]}" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe tests/bin/Debug/net48/Tests.dll
 else
   dotnet build src -v q -nologo
-  mono src/bin/Debug/net48/BradeVex.exe
+  "${x[@]}" mono src/bin/Debug/net48/BradeVex.exe
 fi
