@@ -4,7 +4,8 @@
 # each in a new Xvfb (the first free display from :99) where the tests run or no DISPLAY is set.
 set -e
 cd "$(dirname "$0")"
-pg_ctlcluster 15 main start 2>/dev/null || true
+# A cluster left down by a killed server keeps its socket lock, which stops the start when its PID is reused.
+pg_lsclusters -h | grep -q "^15 main .* online" || { rm -f /var/run/postgresql/.s.PGSQL.5432.lock; pg_ctlcluster 15 main start; }
 if [ -z "$(su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname = 'p543'\"")" ]; then
   su postgres -c "psql -q -c \"CREATE ROLE p543 LOGIN PASSWORD 'p543'\" -c 'CREATE DATABASE p543 OWNER p543'"
 fi
