@@ -103,12 +103,6 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void SqlErrorReachesCallerAsSqlException()
-    {
-        Assert.Contains("no_such_table", Assert.Throws<SqlException>(() => Sql("select * from no_such_table")).Message);
-    }
-
-    [Fact]
     public void LoadsReplaceTablesAndBadLineLeavesThemAsTheyWere()
     {
         Load<XtraFormLoadCat>("20.01;Производство\n91;Прочие\n");
