@@ -59,14 +59,24 @@ namespace BradeVex
             iRet = 0;
             SqlConnection ENVcon = new SqlConnection();
             ENVcon.ConnectionString = ConfigurationManager.ConnectionStrings["BradeVex.P543"].ConnectionString;
-            ENVcon.Open();
-            SqlCommand ENVcmd = new SqlCommand("exec make_xmlLog", ENVcon);
-            // The timeout is in seconds, so make_xmlLog may run up to 1800 s = 30 minutes before
-            // ExecuteNonQuery throws; the SqlCommand default of 30 s would cut the check short.
-            ENVcmd.CommandTimeout = 1800;
-            // The row count returned is stored in iRet but does not change what happens next; the
-            // log form opens whatever the count is.
-            iRet = ENVcmd.ExecuteNonQuery();
+            try
+            {
+                ENVcon.Open();
+                SqlCommand ENVcmd = new SqlCommand("exec make_xmlLog", ENVcon);
+                // The timeout is in seconds, so make_xmlLog may run up to 1800 s = 30 minutes before
+                // ExecuteNonQuery throws; the SqlCommand default of 30 s would cut the check short.
+                ENVcmd.CommandTimeout = 1800;
+                // The row count returned is stored in iRet but does not change what happens next; the
+                // log form opens whatever the count is.
+                iRet = ENVcmd.ExecuteNonQuery();
+            }
+            catch (SqlException excep)
+            {
+                SplashScreenManager.CloseForm(false);
+                ENVcon.Close();
+                DevExpress.XtraEditors.XtraMessageBox.Show(excep.Message, "Ошибка: контроль не выполнен", MessageBoxButtons.OK);
+                return;
+            }
             XtraFormViewLog VL = new XtraFormViewLog();
             // The wait form closes only after the procedure finishes, so the user cannot open the
             // log form while make_xmlLog is still writing.
@@ -170,12 +180,13 @@ namespace BradeVex
             Process myProcess = new Process();
             // The executable comes from the pathIE setting, and the report URL is passed to it as
             // the command-line argument.
-            myProcess.StartInfo.FileName = AppConfig["pathIE"] ?? "C:\\Program Files\\Internet Explorer1\\iexplore.exe ";
+            myProcess.StartInfo.FileName = AppConfig["pathIE"] ?? "C:\\Program Files\\Internet Explorer\\iexplore.exe";
             myProcess.StartInfo.Arguments = AppConfig["ReportServer"] ?? " http://dbhost.example/Reports/Pages/Folder.aspx?ItemPath=%2fServRep543&ViewMode=List";
             myProcess.Start();
             // This waits up to 120000 ms = 2 minutes on the UI thread. After that the handler
             // returns, and the browser keeps running.
             myProcess.WaitForExit(120000);
+            myProcess.Dispose();
         }
 
         private void формированиеXMLToolStripMenuItem_Click(object sender, EventArgs e)
@@ -183,12 +194,13 @@ namespace BradeVex
             System.Collections.Specialized.NameValueCollection AppConfig = ConfigurationManager.AppSettings;
 
             Process myProcess = new Process();
-            myProcess.StartInfo.FileName = AppConfig["pathIE"] ?? "C:\\Program Files\\Internet Explorer1\\iexplore.exe ";
+            myProcess.StartInfo.FileName = AppConfig["pathIE"] ?? "C:\\Program Files\\Internet Explorer\\iexplore.exe";
             // This item uses the ReportServer2 key, but its fallback is the same URL as the
             // contract report.
             myProcess.StartInfo.Arguments = AppConfig["ReportServer2"] ?? " http://dbhost.example/Reports/Pages/Folder.aspx?ItemPath=%2fServRep543&ViewMode=List";
             myProcess.Start();
             myProcess.WaitForExit(120000);
+            myProcess.Dispose();
         }
     }
 }

@@ -100,6 +100,13 @@ public class JobTests : IDisposable
         var grid = Opened<XtraFormViewLog>().Controls.OfType<DataGridView>().Single();
         Assert.Equal(2, grid.Rows.Count);
         Assert.Equal("Счет 44 отсутствует в таблице соответствия", grid.Rows[0].Cells[0].Value);
+        Sql("alter table xml_log rename to xml_log_off");
+        try
+        {
+            Assert.Contains("Ошибка: контроль не выполнен", Menu("Контроль входящих данных"));
+            Assert.Empty(Application.OpenForms.OfType<WaitForm1>());
+        }
+        finally { Sql("alter table xml_log_off rename to xml_log"); }
     }
 
     [Fact]
