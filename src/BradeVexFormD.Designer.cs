@@ -35,7 +35,7 @@ namespace BradeVex
             this.загрузкаПроводокToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.контрольВходящихДанныхToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.пересчетХранилищаДанныхToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.OLAPTool1StripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OLAP_InToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.OLAP_RUToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.отчетыToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.перейтиКОтчетамToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -66,7 +66,7 @@ namespace BradeVex
             this.загрузкаПроводокToolStripMenuItem,
             this.контрольВходящихДанныхToolStripMenuItem,
             this.пересчетХранилищаДанныхToolStripMenuItem,
-            this.OLAPTool1StripMenuItem,
+            this.OLAP_InToolStripMenuItem,
             this.OLAP_RUToolStripMenuItem});
             this.загрузкаToolStripMenuItem.Name = "загрузкаToolStripMenuItem";
             this.загрузкаToolStripMenuItem.Size = new System.Drawing.Size(67, 20);
@@ -100,12 +100,12 @@ namespace BradeVex
             this.пересчетХранилищаДанныхToolStripMenuItem.Text = "Пересчет хранилища данных";
             this.пересчетХранилищаДанныхToolStripMenuItem.Click += new System.EventHandler(this.пересчетХранилищаДанныхToolStripMenuItem_Click);
             // 
-            // OLAPTool1StripMenuItem
+            // OLAP_InToolStripMenuItem
             // 
-            this.OLAPTool1StripMenuItem.Name = "OLAPTool1StripMenuItem";
-            this.OLAPTool1StripMenuItem.Size = new System.Drawing.Size(258, 22);
-            this.OLAPTool1StripMenuItem.Text = "Пересчет OLAP.Проводки";
-            this.OLAPTool1StripMenuItem.Click += new System.EventHandler(this.OLAPTool1StripMenuItem_Click);
+            this.OLAP_InToolStripMenuItem.Name = "OLAP_InToolStripMenuItem";
+            this.OLAP_InToolStripMenuItem.Size = new System.Drawing.Size(258, 22);
+            this.OLAP_InToolStripMenuItem.Text = "Пересчет OLAP.Проводки";
+            this.OLAP_InToolStripMenuItem.Click += new System.EventHandler(this.OLAP_InToolStripMenuItem_Click);
             // 
             // OLAP_RUToolStripMenuItem
             // 
@@ -196,7 +196,7 @@ namespace BradeVex
         private System.Windows.Forms.ToolStripMenuItem оПрограммеToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem контрольВходящихДанныхToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem пересчетХранилищаДанныхToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem OLAPTool1StripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem OLAP_InToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem OLAP_RUToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem отчетыToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem перейтиКОтчетамToolStripMenuItem;

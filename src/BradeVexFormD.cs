@@ -136,7 +136,7 @@ namespace BradeVex
         /// This works like OLAP_RUToolStripMenuItem_Click but reads the OlapIn and OlapInDb keys,
         /// so the two cubes can live on different servers or databases.
         /// </summary>
-        private void OLAPTool1StripMenuItem_Click(object sender, EventArgs e)
+        private void OLAP_InToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (DevExpress.XtraEditors.XtraMessageBox.Show("Подтвердите пересчет OLAP. Процесс длится до часа", "Пересчет OLAP.Проводки", MessageBoxButtons.YesNo) != DialogResult.No)
             {
